@@ -27,3 +27,14 @@ public record DownloadSection(
     string ArchiveFormat = "zip",
     int? Parts = null,
     string? CustomerConfigUrl = null);
+
+/// <param name="Url">Optional brand website.</param>
+public record BrandingSection(string? Url = null);
+
+/// <param name="Support">A mailto: or https:// address.</param>
+public record LinksSection(
+    string? Website = null,
+    string? Discord = null,
+    string? Support = null);
+
+public record CustomerSection();

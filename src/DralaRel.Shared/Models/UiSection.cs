@@ -22,3 +22,5 @@ public record ThemeSection(
     string? ThemeId = "gold_dynasty",
     string? PrimaryColor = null,
     string? AccentColor = null);
+
+public record BannersSection();

@@ -131,11 +131,10 @@ public class ConfigValidatorTests
             { "version": "1.2", "url": "https://cdn.example.com/game.zip", "expectedSizeBytes": 10,
               "publishedAt": "2026-08-01T00:00:00Z", "partUrls": ["a", "b"] }
             """, Web)!;
-        var banners = JsonSerializer.Deserialize<BannerManifest>("""{ "version": "3", "install": ["i.png"], "completed": [] }""", Web)!;
+        var banners = JsonSerializer.Deserialize<BannerManifest>("""{ "version": "3", "install": ["i.png"] }""", Web)!;
 
         Assert.Equal(("1.2", 10L, "zip", 2026), (download.Version, download.ExpectedSizeBytes, download.ArchiveFormat, download.PublishedAt!.Value.Year));
         Assert.Equal(new[] { "a", "b" }, download.PartUrls);
-        Assert.Equal(("3", "i.png", 0), (banners.Version, banners.Install!.Single(), banners.Completed!.Count));
-        Assert.Null(banners.Download);
+        Assert.Equal(("3", "i.png"), (banners.Version, banners.Install!.Single()));
     }
 }

@@ -36,17 +36,17 @@ namespace DralaRel.Shared.Validation
                 issues.Add(new("launcher.processName", "Process adı boş olamaz", Severity.Error));
 
             var website = config.Links?.Website;
-            if (website != null && !string.IsNullOrWhiteSpace(website) && !IsValidUrl(website))
+            if (!string.IsNullOrWhiteSpace(website) && !IsValidUrl(website))
                 issues.Add(new("links.website", "Geçersiz URL", Severity.Error));
             var discord = config.Links?.Discord;
-            if (discord != null && !string.IsNullOrWhiteSpace(discord) && !IsValidUrl(discord))
+            if (!string.IsNullOrWhiteSpace(discord) && !IsValidUrl(discord))
                 issues.Add(new("links.discord", "Geçersiz URL", Severity.Error));
             var support = config.Links?.Support;
-            if (support != null && !string.IsNullOrWhiteSpace(support) && !IsValidUrl(support))
+            if (!string.IsNullOrWhiteSpace(support) && !IsValidUrl(support))
                 issues.Add(new("links.support", "Geçersiz URL (mailto: veya https:// olabilir)", Severity.Error));
 
             var brandingUrl = config.Branding?.Url;
-            if (brandingUrl != null && !string.IsNullOrWhiteSpace(brandingUrl) && !IsValidUrl(brandingUrl))
+            if (!string.IsNullOrWhiteSpace(brandingUrl) && !IsValidUrl(brandingUrl))
                 issues.Add(new("branding.url", "Geçersiz URL", Severity.Warning));
 
             return issues;
